@@ -20,11 +20,11 @@ namespace UnityEngine
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			List<MonoBehaviour> live = objects.Where (o => o.activeSelf).SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
-			foreach (MonoBehaviour b in live.Where (b => !b.awoken).ToList ()) {
+			foreach (MonoBehaviour b in live.Where (b => !b.awoken)) {
 				b.awoken = true;
 				call (b, "Awake", null);
 			}
-			foreach (MonoBehaviour b in live.Where (b => !b.started).ToList ()) {
+			foreach (MonoBehaviour b in live.Where (b => !b.started)) {
 				b.started = true;
 				call (b, "Start", null);
 			}
