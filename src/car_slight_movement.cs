@@ -12,7 +12,7 @@ public class car_slight_movement : MonoBehaviour {
 	void Start () {
 	
 	// The car starts moving forward 9 seconds after start, whether or not it is swaying.
-	StartCoroutine(WaitAndPrint(9f));
+	StartCoroutine(WaitAndLaunch(9f));
 	}
 	
 	// Update is called once per frame
@@ -48,7 +48,7 @@ public class car_slight_movement : MonoBehaviour {
 			}
 	}
 	
-	IEnumerator WaitAndPrint(float waitTime) {
+	IEnumerator WaitAndLaunch(float waitTime) {
     yield return new WaitForSeconds(waitTime);
     launching = true;
 }
