@@ -38,10 +38,10 @@ public class ParkingSpot : MonoBehaviour {
 		if(!saves.level_comp && !saves.level_failed)
 		{
 		UI_target = GameObject.Find("fuelbar");
-		yourSlider = UI_target.GetComponent<UISlider>() as UISlider;
+		yourSlider = UI_target.GetComponent<UISlider>();
 		yourSlider.value = fuel / 100;
 		UI_target = GameObject.Find("healthbar");
-		yourSlider = UI_target.GetComponent<UISlider>() as UISlider;
+		yourSlider = UI_target.GetComponent<UISlider>();
 		yourSlider.value = health / 100;
 		}
 		
@@ -94,10 +94,8 @@ public class ParkingSpot : MonoBehaviour {
 		}else
 		if(other.name == "Gas_station")
 		{
-			float compare2 = this.gameObject.rigidbody.velocity.magnitude;
-		
 			// Refuels only when nearly stopped, below 1 unit per second.
-			if(compare2 < 1.0f)
+			if(this.gameObject.rigidbody.velocity.magnitude < 1.0f)
 			{
 				fuel = 100.0f;
 			}
