@@ -8,7 +8,7 @@ public class ParkingSpot : MonoBehaviour {
 	public float health = 100.0f;
 	public float fuel = 100.0f;
 	
-	private GameObject ps2;
+	private GameObject parking_obj;
 	
 	public GameObject parking;
 	public bool pickup_mission;
@@ -130,11 +130,11 @@ public class ParkingSpot : MonoBehaviour {
 			AdmobAd.Instance().Init("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");
 			AdmobAd.Instance().LoadInterstitialAd();
 		}
-		ps2 = GameObject.Find("Parking");
+		parking_obj = GameObject.Find("Parking");
 		
-		if(ps2 != null)
+		if(parking_obj != null)
 		{
-		ps2.SetActive(false);
+		parking_obj.SetActive(false);
 		}
 		
 		
