@@ -18,7 +18,7 @@ public class Stars_counter : MonoBehaviour {
 				yourText.color = Color.blue;
 						// Stars grow by the multiplier once per frame while drifting, so the gain
 						// depends on frame rate.
-						saves.stars +=1*multiplier;
+						saves.stars += multiplier;
 				// Above 200 the multiplier is ×2, above 600 it is ×3, above 1500 it is ×4. At
 				// exactly 200, at 600, and from 1000 to 1500 the multiplier keeps its previous
 				// value.

@@ -47,7 +47,7 @@ public class Wheel_Animation : MonoBehaviour
 
 					// Speed is treated as degrees per second, so the spin rate does not depend on
 					// frame rate.
-					this.transform.Rotate (-1 * (rotation_speed * Time.deltaTime), 0, 0);
+					this.transform.Rotate (-rotation_speed * Time.deltaTime, 0, 0);
 		}
 	}
 }
