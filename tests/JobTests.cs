@@ -1,4 +1,4 @@
-// One test a job of ../shared/JOBS.md, through the start's scenes.
+// One test for each thing the game does, through the start's scenes.
 using System.IO;
 using UnityEngine;
 using Xunit;
